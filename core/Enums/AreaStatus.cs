@@ -1,0 +1,7 @@
+namespace Zalvotia.Ics.Warehouse.Enums;
+
+public enum AreaStatus
+{
+    In,
+    Out
+}

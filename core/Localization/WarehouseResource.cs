@@ -1,0 +1,5 @@
+namespace Zalvotia.Ics.Warehouse.Localization;
+
+public class WarehouseResource
+{
+}
