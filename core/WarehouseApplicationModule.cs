@@ -1,6 +1,5 @@
 using AutoMapper;
 using Volo.Abp.AutoMapper;
-using Volo.Abp.Modularity;
 using Zalvotia.Ics.Warehouse.Areas;
 using Zalvotia.Ics.Warehouse.Areas.Dtos;
 using Zalvotia.Ics.Warehouse.Resources;

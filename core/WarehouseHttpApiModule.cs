@@ -1,8 +1,6 @@
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.DependencyInjection;
-using Volo.Abp.Application.Dtos;
 using Volo.Abp.AspNetCore.Mvc;
-using Volo.Abp.Modularity;
 using Zalvotia.Ics.Warehouse.Resources;
 using Zalvotia.Ics.Warehouse.Resources.Dtos;
 

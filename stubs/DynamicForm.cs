@@ -43,11 +43,7 @@ public class AbpDynamicFormTagHelper(IHtmlGenerator htmlGenerator) : TagHelper
                 Guid id when id == Guid.Empty => "",
                 var model => model?.ToString(),
             };
-            if (attributes.OfType<HiddenInputAttribute>().Any())
-            {
-                output.Content.AppendHtml($"<input type=\"hidden\"{name}{Attribute("value", value)}>");
-                continue;
-            }
+            var hidden = attributes.OfType<HiddenInputAttribute>().Any();
             var readOnly = attributes.OfType<ReadOnlyInputAttribute>().Any() ? " readonly" : "";
             var selector = attributes.OfType<EasySelectorAttribute>().FirstOrDefault();
             var field = selector != null
@@ -55,8 +51,8 @@ public class AbpDynamicFormTagHelper(IHtmlGenerator htmlGenerator) : TagHelper
                   + $"{Attribute("data-name-key", selector.NameKeys)}{Attribute("data-value", value)}><option value=\"\"></option></select>"
                 : type.IsEnum
                 ? $"<select{name}{readOnly}>{string.Concat(Enum.GetNames(type).Select(n => $"<option{(n == value ? " selected" : "")}>{n}</option>"))}</select>"
-                : $"<input type=\"{InputType(type)}\"{name}{readOnly}{Attribute("value", value)}>";
-            output.Content.AppendHtml($"<label>{HtmlEncoder.Default.Encode(metadata.GetDisplayName())} {field}</label>");
+                : $"<input type=\"{(hidden ? "hidden" : InputType(type))}\"{name}{readOnly}{Attribute("value", value)}>";
+            output.Content.AppendHtml(hidden ? field : $"<label>{HtmlEncoder.Default.Encode(metadata.GetDisplayName())} {field}</label>");
         }
         output.Content.AppendHtml("<button type=\"submit\">Save</button>");
     }

@@ -1,6 +1,3 @@
-using Volo.Abp.Application.Services;
-using Volo.Abp.Domain.Repositories;
-using Volo.Abp.ObjectMapping;
 using Zalvotia.Ics.Warehouse.Areas.Dtos;
 
 namespace Zalvotia.Ics.Warehouse.Areas;

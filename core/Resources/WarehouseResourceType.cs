@@ -1,8 +1,3 @@
-using Volo.Abp.Application.Dtos;
-using Volo.Abp.Application.Services;
-using Volo.Abp.Domain.Entities;
-using Volo.Abp.Domain.Repositories;
-using Volo.Abp.ObjectMapping;
 using Zalvotia.Ics.Warehouse.Resources.Dtos;
 
 namespace Zalvotia.Ics.Warehouse.Resources;

@@ -1,4 +1,3 @@
-using Volo.Abp.Application.Dtos;
 using Zalvotia.Ics.Warehouse.Enums;
 
 namespace Zalvotia.Ics.Warehouse.Areas.Dtos;
@@ -34,7 +33,7 @@ public class CreateUpdateWarehouseAreaResourceTypeDto
     public int MaxCount { get; set; }
 }
 
-/// <summary>Lists the resource types of the area <see cref="AreaId"/>.</summary>
+// Lists the resource types of the area AreaId.
 public class GetWarehouseAreaResourceTypeListInput : PagedAndSortedResultRequestDto
 {
     public Guid AreaId { get; set; }

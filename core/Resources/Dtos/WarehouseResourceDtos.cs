@@ -1,5 +1,3 @@
-using Volo.Abp.Application.Dtos;
-
 namespace Zalvotia.Ics.Warehouse.Resources.Dtos;
 
 public class WarehouseResourceTypeDto : EntityDto<Guid>
