@@ -20,8 +20,9 @@ namespace Volo.Abp.AutoMapper
     {
         public override void ConfigureServices(ServiceConfigurationContext context)
         {
-            context.Services.AddOptions<AbpAutoMapperOptions>().Validate(o => o.CreateMapper() != null).ValidateOnStart();
-            context.Services.AddSingleton(sp => sp.GetRequiredService<IOptions<AbpAutoMapperOptions>>().Value.CreateMapper());
+            // Start-up validation and the mapper share the monitor's options, so the mapper is built once.
+            context.Services.AddOptions<AbpAutoMapperOptions>().Validate(o => o.Mapper != null).ValidateOnStart();
+            context.Services.AddSingleton(sp => sp.GetRequiredService<IOptionsMonitor<AbpAutoMapperOptions>>().CurrentValue.Mapper);
             context.Services.AddTransient<IObjectMapper, AutoMapperObjectMapper>();
         }
     }
@@ -29,11 +30,14 @@ namespace Volo.Abp.AutoMapper
     public class AbpAutoMapperOptions
     {
         private readonly Dictionary<Assembly, bool> _assemblies = [];
+        private IMapper _mapper;
 
         // Collects the profiles of TModule's assembly; those to validate are asserted at start-up.
         public void AddMaps<TModule>(bool validate = false) => _assemblies[typeof(TModule).Assembly] = validate;
 
-        public IMapper CreateMapper()
+        public IMapper Mapper => _mapper ??= CreateMapper();
+
+        private IMapper CreateMapper()
         {
             foreach (var assembly in _assemblies.Where(a => a.Value).Select(a => a.Key))
             {
