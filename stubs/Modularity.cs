@@ -53,10 +53,13 @@ public static class AbpModularityExtensions
             module.Services = services;
             module.PreConfigureServices(context);
         }
+        var scanned = new HashSet<Assembly>(); // several modules share an assembly: scan each once
         foreach (var module in modules)
         {
-            foreach (var type in module.GetType().Assembly.GetTypes()
-                .Where(t => !t.IsAbstract && typeof(IApplicationService).IsAssignableFrom(t)))
+            var assembly = module.GetType().Assembly;
+            var appServices = scanned.Add(assembly)
+                ? assembly.GetTypes().Where(t => !t.IsAbstract && typeof(IApplicationService).IsAssignableFrom(t)) : [];
+            foreach (var type in appServices)
             {
                 foreach (var serviceType in type.GetInterfaces()) services.TryAddTransient(serviceType, type);
             }
