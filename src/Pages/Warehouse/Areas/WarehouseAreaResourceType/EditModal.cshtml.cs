@@ -34,8 +34,8 @@ namespace Zalvotia.Ics.Warehouse.Web.Pages.Warehouse.Areas.WarehouseAreaResource
 
         public virtual async Task<IActionResult> OnPostAsync()
         {
-            var createInput = ObjectMapper.Map<EditWarehouseAreaResourceTypeViewModel, CreateUpdateWarehouseAreaResourceTypeDto>(ViewModel);
-			await _service.UpdateAsync(Id, createInput);
+            var input = ObjectMapper.Map<EditWarehouseAreaResourceTypeViewModel, CreateUpdateWarehouseAreaResourceTypeDto>(ViewModel);
+			await _service.UpdateAsync(Id, input);
 			return NoContent();
         }
     }
